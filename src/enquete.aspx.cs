@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using PubliteNET.DataTransferObject;
 using PubliteNET.ValueObject;
 using System.Text;
-using AjaxControlToolkit;
 
 public partial class enquete : System.Web.UI.Page
 {

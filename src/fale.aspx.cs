@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Net.Mail;
+using System.Configuration;
 
 public partial class fale : System.Web.UI.Page
 {
@@ -99,8 +100,8 @@ public partial class fale : System.Web.UI.Page
             email.Priority = MailPriority.Normal;
 
             SmtpClient SMTPServer = new SmtpClient();
-            SMTPServer.Host = "mail.example";
-            SMTPServer.Port = 25;
+            SMTPServer.Host = ConfigurationManager.AppSettings["ServidorSMTP"];
+            SMTPServer.Port = Convert.ToInt32(ConfigurationManager.AppSettings["PortaSMTP"]);
             SMTPServer.Credentials = new System.Net.NetworkCredential("SMTP_USER_PLACEHOLDER", "SMTP_PASSWORD_PLACEHOLDER");
             SMTPServer.Send(email);
 

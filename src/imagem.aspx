@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="imagem.aspx.cs" Inherits="imagem" %>
