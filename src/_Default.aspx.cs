@@ -110,7 +110,7 @@ public partial class _Default : System.Web.UI.Page
                                 ({3})
                             </p>",
                                 destaques.Conteudo.Item.IDMenu.Value,
-                                destaques.Conteudo.Item.IDImagem.Value,
+                                destaques.Conteudo.Item.IDImagem == null ? 0 : destaques.Conteudo.Item.IDImagem.Value,
                                 destaques.Conteudo.Menu.Nome,
                                 destaques.Conteudo.Item.Destaque
                             );

@@ -90,7 +90,8 @@ public partial class conteudo : System.Web.UI.Page
             if (Request.QueryString["IDMenu"] == null)
                 return 0;
 
-            return Convert.ToInt32(Request.QueryString["IDMenu"]);
+            int id;
+            return Int32.TryParse(Request.QueryString["IDMenu"], out id) ? id : 0;
         }
     }
    
@@ -104,7 +105,8 @@ public partial class conteudo : System.Web.UI.Page
             if (Request.QueryString["IDConteudo"] == null)
                 return 0;
 
-            return Convert.ToInt32(Request.QueryString["IDConteudo"]);
+            int id;
+            return Int32.TryParse(Request.QueryString["IDConteudo"], out id) ? id : 0;
         }
     }
 

@@ -91,7 +91,8 @@ public partial class enquete : System.Web.UI.Page
             if (Request.QueryString["id"] == null)
                 return 0;
 
-            return Convert.ToInt32(Request.QueryString["id"]);
+            int id;
+            return Int32.TryParse(Request.QueryString["id"], out id) ? id : 0;
         }
     }
 }

@@ -30,7 +30,8 @@ public partial class imagem : System.Web.UI.Page
 
             if (Request.Params["id"] == "undefined")
                 return 0;
-            return Int32.Parse(Request.Params["id"]);
+            int id;
+            return Int32.TryParse(Request.Params["id"], out id) ? id : 0;
         }
     }
 

@@ -28,6 +28,16 @@ public class DefaultTests
     }
 
     [Fact]
+    public void QuintoDestaqueSemImagemMostraImagemZero()
+    {
+        Site.Base(@"INSERT INTO Menus (ID, IDTipoMenu, Nome) VALUES (2, 1, 'Revista');
+            INSERT INTO Conteudos (ID, IDMenu, Titulo, Destaque) VALUES (3, 2, 'Edicao 11', 'Edicao de janeiro');
+            INSERT INTO Destaques VALUES (5, 3);");
+
+        Assert.Contains(@"<img src=""imagem.aspx?id=0"" alt=""Revista""", Site.Ler(""));
+    }
+
+    [Fact]
     public void ImagemDevolveOsBytesGravados()
     {
         Site.Base("INSERT INTO Imagens VALUES (7, X'89504E470D0A1A0A002A');");
